@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts a scene as the example does, with what it prints captured; fails on a script's error.
+/// </summary>
+public abstract class Game : IDisposable
+{
+	readonly StringWriter output = new StringWriter();
+	readonly TextWriter stdout = Console.Out, stderr = Console.Error;
+
+	protected Game()
+	{
+		Console.SetOut(output);
+		Console.SetError(output);
+		PlayerPrefs.DeleteAll();
+		RewindManager.StopRewind();
+	}
+
+	protected string Out { get { return output.ToString(); } }
+
+	protected void Run(params string[] lines)
+	{
+		foreach (string line in lines) Program.Run(line);
+	}
+
+	/// <summary>
+	/// Opens the play scene at the level, after setting the prefs that the menus would save.
+	/// </summary>
+	protected void Play(int mode = 0, int level = 0, int car = 0, int steer = 0, int language = 0)
+	{
+		PlayerPrefs.SetInt("LevelMode", mode);
+		PlayerPrefs.SetInt("SelectedCar", car);
+		PlayerPrefs.SetInt("SteerValue", steer);
+		PlayerPrefs.SetInt("Language", language);
+		LevelSelection.current_levels_beg = LevelSelection.current_levels_adv = LevelSelection.current_levels_pro = level;
+		Program.Start("1");
+	}
+
+	protected static GameObject Find(string name) { return GameObject.Find(name); }
+
+	protected static bool Shown(string name) { return GameObject.Find(name) != null; }
+
+	protected static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+
+	public void Dispose()
+	{
+		Console.SetOut(stdout);
+		Console.SetError(stderr);
+		Assert.DoesNotContain("error:", Out);
+	}
+}
