@@ -526,9 +526,9 @@ public class GameManager : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("LevelBeginner", level_num + 1);
                     showCarSelection(PlayerPrefs.GetInt("LevelBeginner"));
-                    // Once progress reaches 9, the all-levels-complete variant is shown instead of
-                    // the normal one.
-                    if(PlayerPrefs.GetInt("LevelBeginner") >= 9)
+                    // Once progress reaches 10, the last level done, the all-levels-complete variant
+                    // is shown instead of the normal one.
+                    if(PlayerPrefs.GetInt("LevelBeginner") >= 10)
                     {
                         showAllLevelComp();
                     }
@@ -550,7 +550,7 @@ public class GameManager : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("LevelAdvance", level_num + 1);
                     showCarSelection(PlayerPrefs.GetInt("LevelAdvance"));
-                    if (PlayerPrefs.GetInt("LevelAdvance") >= 9)
+                    if (PlayerPrefs.GetInt("LevelAdvance") >= 10)
                     {
                         showAllLevelComp();
                     }
@@ -572,7 +572,7 @@ public class GameManager : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("LevelPro", level_num + 1);
                     showCarSelection(PlayerPrefs.GetInt("LevelPro"));
-                    if (PlayerPrefs.GetInt("LevelPro") >= 9)
+                    if (PlayerPrefs.GetInt("LevelPro") >= 10)
                     {
                         showAllLevelComp();
                     }

@@ -44,21 +44,21 @@ public class LevelRanking : MonoBehaviour {
 		}
 		else if(mode == 1)
 		{
-			// Advanced compares the other way. With gameTimer 70 and current_time 100: 70 >= 70
-			// gives 3 stars.
-			if(game_timer.gameTimer(LevelSelection.current_levels_adv) >= (current_time*70)/100)
+			// Advanced compares the time left with its own shares of the limit. If gameTimer gives
+			// 100: 70 or more is 3 stars, 55 is 2, 45 is 1.
+			if(current_time >= (game_timer.gameTimer(LevelSelection.current_levels_adv) * 70)/100)
 			{
 
 				PlayerPrefs.SetInt(mode.ToString()+level.ToString(),3);
 				return 3;
 			}
-			else if(game_timer.gameTimer(LevelSelection.current_levels_adv) >= (current_time*55)/100)
+			else if(current_time >= (game_timer.gameTimer(LevelSelection.current_levels_adv) * 55)/100)
 			{
 
 				PlayerPrefs.SetInt(mode.ToString()+level.ToString(),2);
 				return 2;
 			}
-			else if(game_timer.gameTimer(LevelSelection.current_levels_adv) >= (current_time*45)/100)
+			else if(current_time >= (game_timer.gameTimer(LevelSelection.current_levels_adv) * 45)/100)
 			{
 
 				PlayerPrefs.SetInt(mode.ToString()+level.ToString(),1);
@@ -72,19 +72,19 @@ public class LevelRanking : MonoBehaviour {
 		}
 		else if(mode == 2)
 		{
-			if(game_timer.gameTimer(LevelSelection.current_levels_pro) >= (current_time*80)/100)
+			if(current_time >= (game_timer.gameTimer(LevelSelection.current_levels_pro) * 80)/100)
 			{
 				
 				PlayerPrefs.SetInt(mode.ToString()+level.ToString(),3);
 				return 3;
 			}
-			else if(game_timer.gameTimer(LevelSelection.current_levels_pro) >= (current_time*60)/100)
+			else if(current_time >= (game_timer.gameTimer(LevelSelection.current_levels_pro) * 60)/100)
 			{
 				
 				PlayerPrefs.SetInt(mode.ToString()+level.ToString(),2);
 				return 2;
 			}
-			else if(game_timer.gameTimer(LevelSelection.current_levels_pro) >= (current_time*50)/100)
+			else if(current_time >= (game_timer.gameTimer(LevelSelection.current_levels_pro) * 50)/100)
 			{
 				
 				PlayerPrefs.SetInt(mode.ToString()+level.ToString(),1);

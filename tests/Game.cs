@@ -41,6 +41,15 @@ public abstract class Game : IDisposable
 		Program.Start("1");
 	}
 
+	/// <summary>
+	/// Passes both checkpoints with Car0, then parks it the right way round in all six zones.
+	/// </summary>
+	protected void Park()
+	{
+		Run("touch Car0 CheckPoint0", "touch Car0 CheckPoint1", "touch Back FrontPark");
+		for (int i = 0; i < 6; i++) Run("touch Car0 Park" + i);
+	}
+
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 
 	protected static bool Shown(string name) { return GameObject.Find(name) != null; }
