@@ -53,7 +53,7 @@ public static class Program
 		{
 			case "frames": Frames(int.Parse(arg1)); return;
 			case "wait": Frames((int)Math.Round(float.Parse(arg1) / 0.02f)); return;
-			case "show": Show(arg1); return;
+			case "show": Show(arg1 == null ? null : line.Trim().Substring(5).Trim()); return;
 			case "prefs":
 				foreach (var pref in PlayerPrefs.values) Console.WriteLine(pref.Key + " = " + pref.Value);
 				return;
@@ -132,7 +132,10 @@ public static class Program
 		if (name != null)
 		{
 			GameObject o = Named(name);
-			if (o != null) Show(o, 1);
+			if (o == null) return;
+			// Where it stands, for what moves: cars, traffic, the camera, the arrow.
+			Console.WriteLine("  at " + o.transform.position + " facing " + o.transform.eulerAngles.y.ToString("0.#"));
+			Show(o, 1);
 			return;
 		}
 		foreach (GameObject o in Player.Roots())

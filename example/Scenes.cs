@@ -188,8 +188,10 @@ public static class Scenes
 			car.AddComponent<VehicleController>();
 			car.AddComponent<VehicleAudio>();
 			car.AddComponent<PlayerCollision>();
-			CheckParking check = car.AddComponent<CheckParking>();
+			// ParkingValue before CheckParking, so that leaving a zone takes its share off before
+			// CheckParking stops the count.
 			car.AddComponent<ParkingValue>();
+			CheckParking check = car.AddComponent<CheckParking>();
 			GameObject front = Make("Front", car, 0, 0, 2), back = Make("Back", car, 0, 0, -2);
 			front.AddComponent<BoxCollider>();
 			back.AddComponent<BoxCollider>();

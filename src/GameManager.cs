@@ -491,9 +491,10 @@ public class GameManager : MonoBehaviour {
         }
         else
         {
-            // Example: 75.4 s gives minutes "01" and seconds "15", which displays as 01:15.
+            // Example: 75.4 s gives minutes "01" and seconds "15", which displays as 01:15; 119.98 s
+            // gives 01:59.
             string minutes = Mathf.Floor(game_timer / 60).ToString("00");
-            string seconds = (game_timer % 60).ToString("00");
+            string seconds = Mathf.Floor(game_timer % 60).ToString("00");
             gameTimerText(string.Format("{0:0}:{1:00}", minutes, seconds));
         }
 
@@ -1135,7 +1136,7 @@ public class GameManager : MonoBehaviour {
 			}
 
 			string minutes = Mathf.Floor (m_your_timer / 60).ToString ("00");
-			string seconds = (m_your_timer % 60).ToString ("00");
+			string seconds = Mathf.Floor (m_your_timer % 60).ToString ("00");
 			your_time_text [i].text = string.Format("{0:0}:{1:00}",minutes,seconds);
 		}
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +38,7 @@ public abstract class Game : IDisposable
 		PlayerPrefs.SetInt("SelectedCar", car);
 		PlayerPrefs.SetInt("SteerValue", steer);
 		PlayerPrefs.SetInt("Language", language);
+		PlayerPrefs.SetInt("Sound", PlayerPrefs.GetInt("Sound", 1));
 		LevelSelection.current_levels_beg = LevelSelection.current_levels_adv = LevelSelection.current_levels_pro = level;
 		Program.Start("1");
 	}
@@ -48,6 +50,14 @@ public abstract class Game : IDisposable
 	{
 		Run("touch Car0 CheckPoint0", "touch Car0 CheckPoint1", "touch Back FrontPark");
 		for (int i = 0; i < 6; i++) Run("touch Car0 Park" + i);
+	}
+
+	/// <summary>
+	/// The URLs opened so far, in order.
+	/// </summary>
+	protected string[] Opened()
+	{
+		return Out.Split('\n').Where(l => l.StartsWith("open: ")).Select(l => l.Substring(6).Trim()).ToArray();
 	}
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }

@@ -67,6 +67,8 @@ namespace UnityEngine
 				scene_builders[Application.loadedLevel]();
 			}
 			Time.deltaTime = 0.02f * Time.timeScale;
+			// Coroutines started during this frame resume in the next one at the earliest.
+			Routine[] waiting = routines.ToArray();
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (!b.awoken && b.gameObject.activeInHierarchy)
 				{
@@ -80,7 +82,7 @@ namespace UnityEngine
 					Call(b, "Start", null);
 				}
 			Each("Update");
-			foreach (Routine r in routines.ToArray())
+			foreach (Routine r in waiting)
 			{
 				r.wait -= Time.deltaTime;
 				if (r.wait > 0.0001f) continue;
@@ -120,12 +122,19 @@ namespace UnityEngine
 			return found;
 		}
 
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
 		static bool Call(MonoBehaviour b, string method, object value)
 		{
-			for (Type t = b.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			MethodInfo m;
+			if (!methods.TryGetValue((b.GetType(), method), out m))
 			{
-				MethodInfo m = t.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-				if (m == null) continue;
+				for (Type t = b.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+					m = t.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				methods[(b.GetType(), method)] = m;
+			}
+			if (m != null)
+			{
 				ParameterInfo[] p = m.GetParameters();
 				object[] args = p.Length == 0 ? null : new[] { value };
 				try
