@@ -2,7 +2,6 @@
 // runs the commands typed on standard input (see README.md).
 using System;
 using System.Globalization;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -149,9 +148,10 @@ public static class Program
 		Text text = o.GetComponent<Text>();
 		Slider slider = o.GetComponent<Slider>();
 		Image image = o.GetComponent<Image>();
+		Sprite sprite = image == null ? null : image.overrideSprite ?? image.sprite;
 		if (text != null) line += " \"" + text.text + "\"";
 		if (slider != null) line += " value " + slider.value.ToString("0.##");
-		if (image != null && (image.overrideSprite ?? image.sprite) != null) line += " sprite " + (image.overrideSprite ?? image.sprite).name;
+		if (sprite != null) line += " sprite " + sprite.name;
 		if (image != null && image.fillAmount < 1) line += " fill " + image.fillAmount.ToString("0.##");
 		Console.WriteLine(line);
 		for (int i = 0; i < o.transform.childCount; i++)
