@@ -148,11 +148,15 @@ public static class Program
 		Text text = o.GetComponent<Text>();
 		Slider slider = o.GetComponent<Slider>();
 		Image image = o.GetComponent<Image>();
+		MeshRenderer renderer = o.GetComponent<MeshRenderer>();
+		EVP.VehicleController car = o.GetComponent<EVP.VehicleController>();
 		Sprite sprite = image == null ? null : image.overrideSprite ?? image.sprite;
 		if (text != null) line += " \"" + text.text + "\"";
 		if (slider != null) line += " value " + slider.value.ToString("0.##");
 		if (sprite != null) line += " sprite " + sprite.name;
 		if (image != null && image.fillAmount < 1) line += " fill " + image.fillAmount.ToString("0.##");
+		if (renderer != null && renderer.material != null) line += " material " + renderer.material.name;
+		if (car != null) line += " steer " + car.steerInput.ToString("0.##") + " throttle " + car.throttleInput + " brake " + car.brakeInput;
 		Console.WriteLine(line);
 		for (int i = 0; i < o.transform.childCount; i++)
 			Show(o.transform.GetChild(i).gameObject, depth + 1);
