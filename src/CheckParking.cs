@@ -29,7 +29,7 @@ public class CheckParking : MonoBehaviour {
 			park_front.disableParkSlider();
 			park_front.disableWrongPark();
 			park_back.is_check=false;
-			park_front.disableParkSlider();
+			park_back.disableParkSlider();
 			park_back.disableWrongPark();
 			ParkingValue.is_calculate=false;
 		}

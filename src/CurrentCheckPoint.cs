@@ -11,12 +11,11 @@ public class CurrentCheckPoint : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The last rewind slot is shared with CheckParking, so whichever script updates last in a
-		// frame wins that value.
+		// Each checkpoint keeps its own rewind slot, after the three of GameManager and LookAtTarget.
 		if (!RewindManager.RewindStarted) {
-			RewindManager.MyRewindBool [RewindManager.MyRewindBool.Length - 1] = is_true;
+			RewindManager.MyRewindBool [3 + (int)mycheck_point] = is_true;
 		} else {
-			is_true = RewindManager.MyRewindBool [RewindManager.MyRewindBool.Length - 1];
+			is_true = RewindManager.MyRewindBool [3 + (int)mycheck_point];
 		}
 
 		// Only the checkpoint matching the current count is green and touchable; the others stay

@@ -126,7 +126,7 @@ public class GameManager : MonoBehaviour {
 
     /// <summary>
     /// Reward video callback. If the time had run out, the player gets 10 more seconds on the play
-    /// panel (0) and the timer restarts. Otherwise panel 6 is shown.
+    /// panel (0), the objects are unfrozen and the timer restarts. Otherwise panel 6 is shown.
     /// </summary>
     public void videoComplete()
     {
@@ -138,6 +138,7 @@ public class GameManager : MonoBehaviour {
         {
             game_timer = 10f;
             ActivatingPanels(0);
+            RewindManager.UnfreezeAll();
             hold_gametimer = true;
         }
         else
@@ -1117,21 +1118,21 @@ public class GameManager : MonoBehaviour {
 			if(game_mode == 0)
 			{
 				string minutess = Mathf.Floor ((ssss*60 / 100) / 60).ToString ("00");
-				string secondss = ((ssss*60 / 100) % 60).ToString ("00");
+				string secondss = Mathf.Floor ((ssss*60 / 100) % 60).ToString ("00");
 				target_time_text [i].text = string.Format("{0:0}:{1:00}",minutess,secondss);
 			}
 			else
 			if(game_mode == 1)
 			{
 				string minutess = Mathf.Floor ((ssss*70 / 100) / 60).ToString ("00");
-				string secondss = ((ssss*70 / 100) % 60).ToString ("00");
+				string secondss = Mathf.Floor ((ssss*70 / 100) % 60).ToString ("00");
 				target_time_text [i].text = string.Format("{0:0}:{1:00}",minutess,secondss);
 			}
 			else
 			if(game_mode == 2)
 			{
 				string minutess = Mathf.Floor ((ssss*80 / 100) / 60).ToString ("00");
-				string secondss = ((ssss*80 / 100) % 60).ToString ("00");
+				string secondss = Mathf.Floor ((ssss*80 / 100) % 60).ToString ("00");
 				target_time_text [i].text = string.Format("{0:0}:{1:00}",minutess,secondss);
 			}
 

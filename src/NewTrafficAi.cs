@@ -25,8 +25,9 @@ public class NewTrafficAi : MonoBehaviour {
 
 	void Update () 
 	{
-		// With 5 children, reaching index 4 resets to 0 on the next frame.
-		if((int)current_waypoint >= temp_target.Length-1)
+		// With 5 children, reaching the last waypoint (4) moves the index to 5, which targets
+		// waypoint 0 and resets to 0 on the next frame.
+		if((int)current_waypoint >= temp_target.Length)
 		{
 			current_waypoint = 0;
 		}
@@ -36,7 +37,7 @@ public class NewTrafficAi : MonoBehaviour {
 		{
 			current_waypoint ++;
 		}
-		target = temp_target[(int)current_waypoint];
+		target = temp_target[(int)current_waypoint % temp_target.Length];
 		nav_agent.SetDestination(target.transform.position);
 	
 	}

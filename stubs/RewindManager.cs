@@ -7,7 +7,9 @@ public class RewindManager : MonoBehaviour
 {
 	public static bool RewindStarted;
 	public static float[] MyRewindFloat = new float[1];
-	public static bool[] MyRewindBool = new bool[4];
+	// Bool slots: 0-2 for LookAtTarget and GameManager, 3 and 4 for a level's two checkpoints, the
+	// last for CheckParking.
+	public static bool[] MyRewindBool = new bool[6];
 	static bool is_recording, is_frozen;
 	readonly Stack<(float[], bool[])> copies = new Stack<(float[], bool[])>();
 

@@ -213,14 +213,14 @@ public class PlayTests : Game
 	{
 		Play();
 		List<int> visited = new List<int>();
-		for (int frame = 0; frame < 2500; frame++)
+		for (int frame = 0; frame < 2400; frame++)
 		{
 			Player.Frame();
 			for (int i = 0; i < 5; i++)
 				if (Vector3.Distance(Find("Traffic").transform.position, Find("Point" + i).transform.position) <= 2 && (visited.Count == 0 || visited[^1] != i))
 					visited.Add(i);
 		}
-		Assert.Equal(new[] { 0, 1, 2, 3, 0, 1 }, visited);
+		Assert.Equal(new[] { 0, 1, 2, 3, 4, 0 }, visited);
 		Run("touch Car0 Traffic");
 		Vector3 stopped = Find("Traffic").transform.position;
 		Run("wait 1");

@@ -45,7 +45,10 @@ public class RewardTests : Game
 		Run("press commonBtnEvents WatchVideo", "wait 1");
 		Assert.True(Shown("Panel0"));
 		Assert.Equal("00:08", Get<Text>("Clock").text);
-		Run("wait 9");
+		Run("touch Car0 CheckPoint0", "frames 5", "hit Car0 Traffic", "press commonBtnEvents WatchVideo");
+		Run("press commonBtnEvents RewardedRewind", "frames 2", "press commonBtnEvents RewardedRewindUp");
+		Assert.Equal(1, GameManager.checkpoint_counts);
+		Run("press commonBtnEvents RewardedPlay", "wait 9");
 		Assert.True(Shown("Panel5"));
 	}
 
@@ -79,7 +82,10 @@ public class RewardTests : Game
 		Run("wait 1.1", "touch Car0 CheckPoint0", "frames 5", "hit Car0 Traffic", "press commonBtnEvents WatchVideo");
 		Assert.True(Shown("Panel6"));
 		Assert.Equal(1, GameManager.checkpoint_counts);
-		Run("press commonBtnEvents RewardedRewind", "frames 10", "press commonBtnEvents RewardedRewindUp");
+		Run("press commonBtnEvents RewardedRewind", "frames 2");
+		Assert.Equal(1, GameManager.checkpoint_counts);
+		Assert.True(Get<CurrentCheckPoint>("CheckPoint0").is_true);
+		Run("frames 8", "press commonBtnEvents RewardedRewindUp");
 		Assert.Equal(0, GameManager.checkpoint_counts);
 		Assert.False(RewindManager.RewindStarted);
 		Assert.Equal("CheckPoint0", Get<LookAtTarget>("Arrow").tar.name);
