@@ -964,13 +964,13 @@ public class GameManager : MonoBehaviour {
         }
     }
 
-    public void ddddddd()
+    public void startRewind()
     {
         RewindManager.UnfreezeAll();
         RewindManager.StartRewind();
     }
 
-    public void eeeeeeeee()
+    public void stopRewind()
     {
         RewindManager.FreezeAll();
         RewindManager.StopRewind();
