@@ -1112,28 +1112,28 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void passTimer(float m_your_timer)
 	{
-		float ssss = GetComponent<GameTimer> ().gameTimer(level_num);
+		float level_time = GetComponent<GameTimer> ().gameTimer(level_num);
 		for(int i=0 ; i < target_time_text.Length ; i++)
 		{
 			if(game_mode == 0)
 			{
-				string minutess = Mathf.Floor ((ssss*60 / 100) / 60).ToString ("00");
-				string secondss = Mathf.Floor ((ssss*60 / 100) % 60).ToString ("00");
-				target_time_text [i].text = string.Format("{0:0}:{1:00}",minutess,secondss);
+				string target_minutes = Mathf.Floor ((level_time*60 / 100) / 60).ToString ("00");
+				string target_seconds = Mathf.Floor ((level_time*60 / 100) % 60).ToString ("00");
+				target_time_text [i].text = string.Format("{0:0}:{1:00}",target_minutes,target_seconds);
 			}
 			else
 			if(game_mode == 1)
 			{
-				string minutess = Mathf.Floor ((ssss*70 / 100) / 60).ToString ("00");
-				string secondss = Mathf.Floor ((ssss*70 / 100) % 60).ToString ("00");
-				target_time_text [i].text = string.Format("{0:0}:{1:00}",minutess,secondss);
+				string target_minutes = Mathf.Floor ((level_time*70 / 100) / 60).ToString ("00");
+				string target_seconds = Mathf.Floor ((level_time*70 / 100) % 60).ToString ("00");
+				target_time_text [i].text = string.Format("{0:0}:{1:00}",target_minutes,target_seconds);
 			}
 			else
 			if(game_mode == 2)
 			{
-				string minutess = Mathf.Floor ((ssss*80 / 100) / 60).ToString ("00");
-				string secondss = Mathf.Floor ((ssss*80 / 100) % 60).ToString ("00");
-				target_time_text [i].text = string.Format("{0:0}:{1:00}",minutess,secondss);
+				string target_minutes = Mathf.Floor ((level_time*80 / 100) / 60).ToString ("00");
+				string target_seconds = Mathf.Floor ((level_time*80 / 100) % 60).ToString ("00");
+				target_time_text [i].text = string.Format("{0:0}:{1:00}",target_minutes,target_seconds);
 			}
 
 			string minutes = Mathf.Floor (m_your_timer / 60).ToString ("00");
