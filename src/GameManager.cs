@@ -903,7 +903,7 @@ public class GameManager : MonoBehaviour {
         {
             reward_blueCircle_eng.fillAmount = panel_time * 0.1f;
             reward_blueCircle_chin.fillAmount = panel_time * 0.1f;
-            reward_blueCircle_turk.fillAmount = panel_time * 0.1f;;
+            reward_blueCircle_turk.fillAmount = panel_time * 0.1f;
             reward_countdown[0].text = ((int)panel_time).ToString();
             reward_countdown[1].text = ((int)panel_time).ToString();
             reward_countdown[2].text = ((int)panel_time).ToString();
